@@ -23,7 +23,7 @@ namespace NinjaVSZombie
 
             // All screens share one batch in AlphaBlend mode. This is what lets the alpha byte in
             // each Color act as a fade or a visibility switch for that sprite.
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
             // These are scratch counters and digit holders, reused by several sections below. Each
             // section resets the ones it reads before using them.
@@ -35,18 +35,18 @@ namespace NinjaVSZombie
                 // In trial mode a different title image is shown. The rest of the menu is laid out
                 // the same in both cases.
                 if (Guide.IsTrialMode)
-                    spriteBatch.Draw(Tex_Titlet, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_Titlet, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 else
-                    spriteBatch.Draw(Tex_Title, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_Title, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
 
                 // Menu cursor. Only the values 1 to 3 draw a marker, and each marks one row. Any
                 // other value hides the cursor.
                 if (player.cursorf == 1)
-                    spriteBatch.Draw(Tex_stock, new Vector2(162, 223), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_stock, new Vector2(162, 223), new Color(255, 255, 255, (int)player.alpha));
                 else if (player.cursorf == 2)
-                    spriteBatch.Draw(Tex_stock, new Vector2(162, 322), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_stock, new Vector2(162, 322), new Color(255, 255, 255, (int)player.alpha));
                 else if (player.cursorf == 3)
-                    spriteBatch.Draw(Tex_stock, new Vector2(162, 372), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_stock, new Vector2(162, 372), new Color(255, 255, 255, (int)player.alpha));
 
                 // Splits the stage number into two digits. Each digit picks a 30-pixel-wide cell
                 // in Tex_stage. For example, stage 25 gives i1 = 2 and i2 = 5, so the source x
@@ -58,15 +58,15 @@ namespace NinjaVSZombie
                 i2 = player.stage - i1 * 10;
                 // Tens digit. The units digit is drawn 25 pixels to its right, so the 30-pixel
                 // cells overlap by 5 pixels.
-                spriteBatch.Draw(Tex_stage, new Vector2(360, 271), new Rectangle(i1 * 30, 0, 30, 45), new Color(255, 255, 255, (byte)player.alpha));
-                spriteBatch.Draw(Tex_stage, new Vector2(360 + 25, 271), new Rectangle(i2 * 30, 0, 30, 45), new Color(255, 255, 255, (byte)player.alpha));
+                spriteBatch.Draw(Tex_stage, new Vector2(360, 271), new Rectangle(i1 * 30, 0, 30, 45), new Color(255, 255, 255, (int)player.alpha));
+                spriteBatch.Draw(Tex_stage, new Vector2(360 + 25, 271), new Rectangle(i2 * 30, 0, 30, 45), new Color(255, 255, 255, (int)player.alpha));
 
                 // Language selector. 0 shows the left 150-pixel cell and 1 shows the right cell.
                 // Any other value draws nothing.
                 if (player.lang == 0)
-                    spriteBatch.Draw(Tex_language, new Vector2(360 + 23, 271 + 48), new Rectangle(0, 0, 150, 45), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_language, new Vector2(360 + 23, 271 + 48), new Rectangle(0, 0, 150, 45), new Color(255, 255, 255, (int)player.alpha));
                 else if (player.lang == 1)
-                    spriteBatch.Draw(Tex_language, new Vector2(360 + 23, 271 + 48), new Rectangle(150, 0, 150, 45), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_language, new Vector2(360 + 23, 271 + 48), new Rectangle(150, 0, 150, 45), new Color(255, 255, 255, (int)player.alpha));
 
                 // The "press start" prompt only shows while loadf is 0. Its alpha is player.alpha
                 // + 5, not the plain alpha the other title sprites use.
@@ -83,39 +83,39 @@ namespace NinjaVSZombie
                     // lang 0 picks the first image and lang 1 picks the "e" image. Any other lang
                     // leaves this page blank.
                     if (player.lang == 0)
-                        spriteBatch.Draw(Tex_story1, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_story1, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                     else if (player.lang == 1)
-                        spriteBatch.Draw(Tex_story1e, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_story1e, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 }
                 else if (player.storyf == 2)
                 {
                     if (player.lang == 0)
-                        spriteBatch.Draw(Tex_story2, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_story2, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                     else if (player.lang == 1)
-                        spriteBatch.Draw(Tex_story2e, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_story2e, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 }
                 else if (player.storyf == 8)
-                    spriteBatch.Draw(Tex_story8, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_story8, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 else if (player.storyf == 9)
-                    spriteBatch.Draw(Tex_story9, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_story9, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 else if (player.storyf == 10)
                 {
                     // Same language switch as the story pages. Outside 0 and 1, nothing is drawn.
                     if (player.lang == 0)
-                        spriteBatch.Draw(Tex_operation, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_operation, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                     else if (player.lang == 1)
-                        spriteBatch.Draw(Tex_operatione, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_operatione, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 }
                 else if (player.storyf == 11)
                 {
                     // Same language switch as the other pages.
                     if (player.lang == 0)
-                        spriteBatch.Draw(Tex_trialend, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_trialend, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                     else if (player.lang == 1)
-                        spriteBatch.Draw(Tex_trialende, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_trialende, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
                 }
                 else if (player.storyf == 12)
-                    spriteBatch.Draw(Tex_operation2, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_operation2, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
             }
             else if (player.mode == 3)
             {
@@ -126,26 +126,26 @@ namespace NinjaVSZombie
                     // Standing on the ground, the hero alternates between two run frames. animef 0
                     // and 2 show the first frame, 1 and 3 show the second.
                     if (player.animef == 0 || player.animef == 2)
-                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                     else if (player.animef == 1 || player.animef == 3)
-                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                 }
                 else
-                    spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(256, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(256, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                 // Ten full-screen 640x480 layers, each with its own alpha from alpha5 to alpha14.
                 // Later layers stack above earlier ones, so "the end" sits on top when several are
                 // visible. A layer whose alpha is 0 is blended away.
-                spriteBatch.Draw(Tex_ending01, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha5));
-                spriteBatch.Draw(Tex_ending02, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha6));
-                spriteBatch.Draw(Tex_ending03, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha7));
-                spriteBatch.Draw(Tex_ending04, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha8));
-                spriteBatch.Draw(Tex_ending05, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha9));
-                spriteBatch.Draw(Tex_ending06, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha10));
-                spriteBatch.Draw(Tex_ending07, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha11));
-                spriteBatch.Draw(Tex_ending08, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha12));
-                spriteBatch.Draw(Tex_ending09, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha13));
-                spriteBatch.Draw(Tex_theend, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (byte)player.alpha14));
+                spriteBatch.Draw(Tex_ending01, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha5));
+                spriteBatch.Draw(Tex_ending02, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha6));
+                spriteBatch.Draw(Tex_ending03, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha7));
+                spriteBatch.Draw(Tex_ending04, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha8));
+                spriteBatch.Draw(Tex_ending05, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha9));
+                spriteBatch.Draw(Tex_ending06, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha10));
+                spriteBatch.Draw(Tex_ending07, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha11));
+                spriteBatch.Draw(Tex_ending08, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha12));
+                spriteBatch.Draw(Tex_ending09, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha13));
+                spriteBatch.Draw(Tex_theend, new Vector2(0, 0), new Rectangle(0, 0, 640, 480), new Color(255, 255, 255, (int)player.alpha14));
 
                 // Four lyric strips, each 80 pixels high, drawn at y = 380 with alpha1 to alpha4.
                 // lang 0 reads rows 0 to 240 of Tex_lyrics. Every other lang reads rows 320 to
@@ -153,17 +153,17 @@ namespace NinjaVSZombie
                 // set here.
                 if (player.lang == 0)
                 {
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 0, 640, 80), new Color(255, 255, 255, (byte)player.alpha1));
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 80, 640, 80), new Color(255, 255, 255, (byte)player.alpha2));
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 160, 640, 80), new Color(255, 255, 255, (byte)player.alpha3));
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 240, 640, 80), new Color(255, 255, 255, (byte)player.alpha4));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 0, 640, 80), new Color(255, 255, 255, (int)player.alpha1));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 80, 640, 80), new Color(255, 255, 255, (int)player.alpha2));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 160, 640, 80), new Color(255, 255, 255, (int)player.alpha3));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 240, 640, 80), new Color(255, 255, 255, (int)player.alpha4));
                 }
                 else
                 {
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 320, 640, 80), new Color(255, 255, 255, (byte)player.alpha1));
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 400, 640, 80), new Color(255, 255, 255, (byte)player.alpha2));
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 480, 640, 80), new Color(255, 255, 255, (byte)player.alpha3));
-                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 560, 640, 80), new Color(255, 255, 255, (byte)player.alpha4));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 320, 640, 80), new Color(255, 255, 255, (int)player.alpha1));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 400, 640, 80), new Color(255, 255, 255, (int)player.alpha2));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 480, 640, 80), new Color(255, 255, 255, (int)player.alpha3));
+                    spriteBatch.Draw(Tex_lyrics, new Vector2(0, 380), new Rectangle(0, 560, 640, 80), new Color(255, 255, 255, (int)player.alpha4));
                 }
             }
             else if (player.mode == 1)
@@ -171,7 +171,7 @@ namespace NinjaVSZombie
                 // Gameplay back wall. It is drawn only on stages 1 to 25, and first, so everything
                 // else covers it.
                 if (player.stage >= 1 && player.stage <= 25)
-                    spriteBatch.Draw(Tex_wall1, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_wall1, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
 
                 // Door and background objects come before enemies and traps, so those draw over
                 // them. Only kinds 1 and 2 are drawn here. Kind 3 objects are drawn much later,
@@ -181,15 +181,15 @@ namespace NinjaVSZombie
                     if (obj[i1].state == 1)
                     {
                         if (obj[i1].kind == 1)
-                            spriteBatch.Draw(Tex_object, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_object, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                         else if (obj[i1].kind == 2)
                         {
                             // While doorf is 2 the door shows its other frame, the cell at x = 64.
                             // Every other doorf value shows the cell at x = 0.
                             if (player.doorf != 2)
-                                spriteBatch.Draw(Tex_object, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_object, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                             else
-                                spriteBatch.Draw(Tex_object, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_object, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                         }
                     }
                 }
@@ -214,20 +214,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                         }
@@ -240,20 +240,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(256, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                         }
@@ -272,13 +272,13 @@ namespace NinjaVSZombie
                         if (trap[i1].kind == 1)
                         {
                             if (trap[i1].dir == 1)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].dir == 2)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(32, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(32, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].dir == 3)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].dir == 4)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(96, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(96, trap[i1].kind * 32 - 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (trap[i1].kind == 2)
                         {
@@ -286,16 +286,16 @@ namespace NinjaVSZombie
                             // 2 each have their own cell. The part at ox, oy is drawn in the next
                             // loop, so that it covers every trap body.
                             if (trap[i1].state == 1)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].state == 2)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(96, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(96, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (trap[i1].kind == 3)
                         {
                             // Kind 3 is drawn at 64x64 from row 96. In state 1 it shows a still
                             // frame.
                             if (trap[i1].state == 1)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                             if (trap[i1].state == 2)
                             {
@@ -306,33 +306,33 @@ namespace NinjaVSZombie
                                 if (trap[i1].dir == 1)
                                 {
                                     if (player.animef == 0)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (player.animef == 1)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (player.animef == 2)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(128, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(128, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (player.animef == 3)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(192, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(192, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (trap[i1].dir == 2)
                                 {
                                     if (player.animef == 0)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(0, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (player.animef == 3)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(64, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (player.animef == 2)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(128, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(128, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (player.animef == 1)
-                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(192, 96, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].x, (int)trap[i1].y), new Rectangle(192, 96, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
 
                             // Kind 3 also draws a 32x32 piece at ox, oy. State 1 uses the cell at
                             // x = 128 and state 2 the cell at x = 160.
                             if (trap[i1].state == 1)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(128, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(128, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].state == 2)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(160, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(160, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                     }
                 }
@@ -348,13 +348,13 @@ namespace NinjaVSZombie
                         if (trap[i1].kind == 2)
                         {
                             if (trap[i1].dir == 1)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(0, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(0, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].dir == 2)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(32, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(32, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].dir == 3)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(0, 64, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(0, 64, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (trap[i1].dir == 4)
-                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(32, 64, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_trap, new Vector2((int)trap[i1].ox, (int)trap[i1].oy), new Rectangle(32, 64, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                     }
                 }
@@ -363,7 +363,7 @@ namespace NinjaVSZombie
                 // to 25. It covers the first enemy pass and all traps, but not the blocks, enemies
                 // or hero drawn after it.
                 if (player.stage >= 1 && player.stage <= 30)
-                    spriteBatch.Draw(Tex_wall0, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_wall0, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
 
                 // Blocks of kinds 1 to 4 are drawn above the front wall. Kind 5 is drawn later,
                 // after the enemies. Every block is shifted 1 pixel to the left of its x.
@@ -372,13 +372,13 @@ namespace NinjaVSZombie
                     if (block[i1].state == 1)
                     {
                         if (block[i1].kind == 1)
-                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(32, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(32, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         else if (block[i1].kind == 2)
-                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         else if (block[i1].kind == 3)
-                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(32, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(32, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         else if (block[i1].kind == 4)
-                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(96, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(96, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
@@ -400,20 +400,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].state == 3)
@@ -421,20 +421,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].state == 4)
@@ -442,20 +442,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].damagef == 1)
@@ -463,20 +463,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].damagef == 2)
@@ -484,20 +484,20 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].attackf == 1)
@@ -506,9 +506,9 @@ namespace NinjaVSZombie
                                 // depend on hp. Because it is drawn at the enemy's own x, the
                                 // extra 32 pixels extend to the right in both facings.
                                 if (enemy[i1].dir == 2)
-                                    spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 96, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 96, 64), new Color(255, 255, 255, (int)player.alpha));
                                 else if (enemy[i1].dir == 1)
-                                    spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 96, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 96, 64), new Color(255, 255, 255, (int)player.alpha));
                             }
                             else if (enemy[i1].attackf == 0)
                             {
@@ -521,20 +521,20 @@ namespace NinjaVSZombie
                                     if (enemy[i1].dir == 2)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (enemy[i1].dir == 1)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                                 else if (player.animef2 == 1)
@@ -542,20 +542,20 @@ namespace NinjaVSZombie
                                     if (enemy[i1].dir == 2)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (enemy[i1].dir == 1)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                                 else if (player.animef2 == 2)
@@ -563,20 +563,20 @@ namespace NinjaVSZombie
                                     if (enemy[i1].dir == 2)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (enemy[i1].dir == 1)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, enemy[i1].kind * 64 + 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                             }
@@ -592,29 +592,29 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     // The x offset is +20 when facing dir 2 and +12 when facing
                                     // dir 1, because the item has to follow the way the sprite is
                                     // mirrored.
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 20, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 20, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(320, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 12, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 12, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].state == 3)
@@ -622,30 +622,30 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     // In state 3 and state 4 the item drops 32 pixels and its x
                                     // offset becomes +34 or +2. Each facing also uses its own
                                     // Tex_item cell: x = 32 and 96 in state 3, x = 64 and 128 in
                                     // state 4.
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 34, (int)enemy[i1].y + 32), new Rectangle(32, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 34, (int)enemy[i1].y + 32), new Rectangle(32, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 2, (int)enemy[i1].y + 32), new Rectangle(96, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 2, (int)enemy[i1].y + 32), new Rectangle(96, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].state == 4)
@@ -653,26 +653,26 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 34, (int)enemy[i1].y + 32), new Rectangle(64, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 34, (int)enemy[i1].y + 32), new Rectangle(64, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(512, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 2, (int)enemy[i1].y + 32), new Rectangle(128, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 2, (int)enemy[i1].y + 32), new Rectangle(128, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].damagef == 1)
@@ -680,26 +680,26 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 20, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 20, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 12, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 12, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].damagef == 2)
@@ -707,26 +707,26 @@ namespace NinjaVSZombie
                                 if (enemy[i1].dir == 2)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 20, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 20, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].dir == 1)
                                 {
                                     if (enemy[i1].hp >= 40)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].hp >= 20)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
 
                                     if (enemy[i1].itemf == 1)
-                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 12, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 12, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                                 }
                             }
                             else if (enemy[i1].attackf == 1)
@@ -734,9 +734,9 @@ namespace NinjaVSZombie
                                 // The kind 2 attack frame also ignores hp and hides the item,
                                 // because no itemf overlay is drawn in this branch.
                                 if (enemy[i1].dir == 2)
-                                    spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 96, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 96, 64), new Color(255, 255, 255, (int)player.alpha));
                                 else if (enemy[i1].dir == 1)
-                                    spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 96, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 96, 64), new Color(255, 255, 255, (int)player.alpha));
                             }
                             else if (enemy[i1].attackf == 0)
                             {
@@ -745,20 +745,20 @@ namespace NinjaVSZombie
                                     if (enemy[i1].dir == 2)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (enemy[i1].dir == 1)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                                 else if (player.animef2 == 1)
@@ -766,20 +766,20 @@ namespace NinjaVSZombie
                                     if (enemy[i1].dir == 2)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (enemy[i1].dir == 1)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                                 else if (player.animef2 == 2)
@@ -787,20 +787,20 @@ namespace NinjaVSZombie
                                     if (enemy[i1].dir == 2)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (enemy[i1].dir == 1)
                                     {
                                         if (enemy[i1].hp >= 40)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 128, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].hp >= 20)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 192, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 192, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 256, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 256, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
 
@@ -808,7 +808,7 @@ namespace NinjaVSZombie
                                 // offset, +16, for both facings. It is drawn after the body frame,
                                 // and even when animef2 is outside 0 to 2 and no body is drawn.
                                 if (enemy[i1].itemf == 1)
-                                    spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 16, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_item, new Vector2((int)enemy[i1].x + 16, (int)enemy[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             }
                         }
                         else if (enemy[i1].kind == 3)
@@ -820,41 +820,41 @@ namespace NinjaVSZombie
                             if (enemy[i1].state == 2)
                             {
                                 if (enemy[i1].dir == 2)
-                                    spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 else if (enemy[i1].dir == 1)
-                                    spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                    spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                             }
                             else
                             {
                                 if (enemy[i1].damagef == 1 || enemy[i1].damagef == 3)
                                 {
                                     if (enemy[i1].dir == 2)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].dir == 1)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].attackf == 1)
                                 {
                                     if (enemy[i1].dir == 2)
-                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else if (enemy[i1].dir == 1)
-                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (enemy[i1].runf == 1)
                                 {
                                     if (player.animef == 0 || player.animef == 2)
                                     {
                                         if (enemy[i1].dir == 2)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].dir == 1)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else if (player.animef == 1 || player.animef == 3)
                                     {
                                         if (enemy[i1].dir == 2)
-                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (enemy[i1].dir == 1)
-                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                                 else
@@ -866,16 +866,16 @@ namespace NinjaVSZombie
                                         if (player.animef == 0 || player.animef == 2)
                                         {
                                             if (enemy[i1].dir == 2)
-                                                spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                                spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                             else if (enemy[i1].dir == 1)
-                                                spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                                spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         }
                                         else if (player.animef == 1 || player.animef == 3)
                                         {
                                             if (enemy[i1].dir == 2)
-                                                spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                                spriteBatch.Draw(Tex_chara2R, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                             else if (enemy[i1].dir == 1)
-                                                spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                                spriteBatch.Draw(Tex_chara2, new Vector2((int)enemy[i1].x, (int)enemy[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         }
                                     }
                                 }
@@ -891,7 +891,7 @@ namespace NinjaVSZombie
                     if (block[i1].state == 1)
                     {
                         if (block[i1].kind == 5)
-                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(64, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_block, new Vector2((int)block[i1].x - 1, (int)block[i1].y), new Rectangle(64, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
@@ -903,7 +903,7 @@ namespace NinjaVSZombie
                     // While transf is 1, a fixed alpha of 100 replaces player.alpha, so the hero
                     // shows partly see-through whatever the screen fade is.
                     if (player.transf == 1)
-                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)100));
+                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)100));
                     else
                     {
                         // Damage overrides every other pose. dir 1 reads Tex_chara and every other
@@ -912,9 +912,9 @@ namespace NinjaVSZombie
                         if (player.damagef == 1)
                         {
                             if (player.dir == 1)
-                                spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                             else
-                                spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else
                         {
@@ -927,25 +927,25 @@ namespace NinjaVSZombie
                                 if (player.attackf == 1)
                                 {
                                     if (player.dir == 1)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else
                                 {
                                     if (player.g > 0)
                                     {
                                         if (player.dir == 1)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(256, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(256, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(256, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(256, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else
                                     {
                                         if (player.dir == 1)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                             }
@@ -958,53 +958,53 @@ namespace NinjaVSZombie
                                 if (player.attackf == 1)
                                 {
                                     if (player.dir == 1)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (player.attackf == 2)
                                 {
                                     if (player.dir == 1)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (player.attackf == 3)
                                 {
                                     if (player.dir == 1)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 64, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 64, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (player.attackf == 4)
                                 {
                                     if (player.dir == 1)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(384, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (player.attackf == 5)
                                 {
                                     if (player.dir == 1)
-                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     else
-                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(320, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                 }
                                 else if (player.runf == 1)
                                 {
                                     if (player.dir == 1)
                                     {
                                         if (player.animef == 0 || player.animef == 2)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (player.animef == 1 || player.animef == 3)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else
                                     {
                                         if (player.animef == 0 || player.animef == 2)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (player.animef == 1 || player.animef == 3)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(192, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                                 else
@@ -1012,16 +1012,16 @@ namespace NinjaVSZombie
                                     if (player.dir == 1)
                                     {
                                         if (player.animef == 0 || player.animef == 2)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (player.animef == 1 || player.animef == 3)
-                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                     else
                                     {
                                         if (player.animef == 0 || player.animef == 2)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                         else if (player.animef == 1 || player.animef == 3)
-                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                            spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                                     }
                                 }
                             }
@@ -1032,9 +1032,9 @@ namespace NinjaVSZombie
                 {
                     // state 2 has one frame at (448,0) for each facing.
                     if (player.dir == 1)
-                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                     else
-                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_charaR, new Vector2((int)player.x, (int)player.y), new Rectangle(448, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                 }
 
                 // Projectiles are drawn above the hero. The bound 30 must match the size of spear.
@@ -1048,14 +1048,14 @@ namespace NinjaVSZombie
                         if (spear[i1].kind == 1)
                         {
                             if (spear[i1].dir == 3)
-                                spriteBatch.Draw(Tex_spear, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_spear, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                             else if (spear[i1].dir == 5)
-                                spriteBatch.Draw(Tex_spear, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_spear, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(128, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                             else if (spear[i1].dir == 6)
-                                spriteBatch.Draw(Tex_spear, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_spear, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(64, 0, 64, 64), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (spear[i1].kind == 2)
-                            spriteBatch.Draw(Tex_born, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(player.animef * 32, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_born, new Vector2((int)spear[i1].x, (int)spear[i1].y), new Rectangle(player.animef * 32, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
@@ -1065,7 +1065,7 @@ namespace NinjaVSZombie
                     if (obj[i1].state == 1)
                     {
                         if (obj[i1].kind == 3 && obj[i1].itemf != 5)
-                            spriteBatch.Draw(Tex_item, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_item, new Vector2((int)obj[i1].x, (int)obj[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
@@ -1076,18 +1076,18 @@ namespace NinjaVSZombie
                     if (effect1[i1].state == 1)
                     {
                         if (effect1[i1].job == 1)
-                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect1[i1].x, (int)effect1[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect1[i1].x, (int)effect1[i1].y), new Rectangle(0, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         else if (effect1[i1].job == 2)
-                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect1[i1].x, (int)effect1[i1].y), new Rectangle(0, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect1[i1].x, (int)effect1[i1].y), new Rectangle(0, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         else if (effect1[i1].job == 3)
-                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect1[i1].x, (int)effect1[i1].y), new Rectangle(0, 128, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect1[i1].x, (int)effect1[i1].y), new Rectangle(0, 128, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
                 // Field frame and status bar. They are drawn after all actors, so they cover
                 // anything that moves under them.
-                spriteBatch.Draw(Tex_field0, new Vector2(0, 0), new Color(255, 255, 255, (byte)player.alpha));
-                spriteBatch.Draw(Tex_status, new Vector2(0, 32), new Color(255, 255, 255, (byte)player.alpha));
+                spriteBatch.Draw(Tex_field0, new Vector2(0, 0), new Color(255, 255, 255, (int)player.alpha));
+                spriteBatch.Draw(Tex_status, new Vector2(0, 32), new Color(255, 255, 255, (int)player.alpha));
 
                 // High score as four 16x24 digits spaced 15 pixels apart. For example, 1234 gives
                 // 1, 2, 3 and 4, so the source x values are 16, 32, 48 and 64. A score of 10000 or
@@ -1101,10 +1101,10 @@ namespace NinjaVSZombie
                 i2 = (player.highscore - i1 * 1000) / 100;
                 i3 = (player.highscore - (i1 * 1000 + i2 * 100)) / 10;
                 i4 = player.highscore - (i1 * 1000 + i2 * 100 + i3 * 10);
-                spriteBatch.Draw(Tex_score, new Vector2(219, 40), new Rectangle(i1 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                spriteBatch.Draw(Tex_score, new Vector2(234, 40), new Rectangle(i2 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                spriteBatch.Draw(Tex_score, new Vector2(249, 40), new Rectangle(i3 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                spriteBatch.Draw(Tex_score, new Vector2(264, 40), new Rectangle(i4 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
+                spriteBatch.Draw(Tex_score, new Vector2(219, 40), new Rectangle(i1 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                spriteBatch.Draw(Tex_score, new Vector2(234, 40), new Rectangle(i2 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                spriteBatch.Draw(Tex_score, new Vector2(249, 40), new Rectangle(i3 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                spriteBatch.Draw(Tex_score, new Vector2(264, 40), new Rectangle(i4 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
 
                 // Health as three digits. For example, 75 gives 0, 7 and 5. Once hp is 0 or less,
                 // "000" is drawn instead, because a negative hp would give negative digits. An hp
@@ -1114,15 +1114,15 @@ namespace NinjaVSZombie
                 i4 = player.hp - (i2 * 100 + i3 * 10);
                 if (player.hp <= 0)
                 {
-                    spriteBatch.Draw(Tex_score, new Vector2(107, 40), new Rectangle(0, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                    spriteBatch.Draw(Tex_score, new Vector2(122, 40), new Rectangle(0, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                    spriteBatch.Draw(Tex_score, new Vector2(137, 40), new Rectangle(0, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_score, new Vector2(107, 40), new Rectangle(0, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                    spriteBatch.Draw(Tex_score, new Vector2(122, 40), new Rectangle(0, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                    spriteBatch.Draw(Tex_score, new Vector2(137, 40), new Rectangle(0, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
                 }
                 else
                 {
-                    spriteBatch.Draw(Tex_score, new Vector2(107, 40), new Rectangle(i2 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                    spriteBatch.Draw(Tex_score, new Vector2(122, 40), new Rectangle(i3 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                    spriteBatch.Draw(Tex_score, new Vector2(137, 40), new Rectangle(i4 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
+                    spriteBatch.Draw(Tex_score, new Vector2(107, 40), new Rectangle(i2 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                    spriteBatch.Draw(Tex_score, new Vector2(122, 40), new Rectangle(i3 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                    spriteBatch.Draw(Tex_score, new Vector2(137, 40), new Rectangle(i4 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
                 }
 
                 // Stage number as two digits, the same split used on the title screen but with the
@@ -1131,8 +1131,8 @@ namespace NinjaVSZombie
                 i2 = 0;
                 i1 = player.stage / 10;
                 i2 = player.stage - i1 * 10;
-                spriteBatch.Draw(Tex_score, new Vector2(561, 40), new Rectangle(i1 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
-                spriteBatch.Draw(Tex_score, new Vector2(561 + 15, 40), new Rectangle(i2 * 16, 0, 16, 24), new Color(255, 255, 255, (byte)player.alpha));
+                spriteBatch.Draw(Tex_score, new Vector2(561, 40), new Rectangle(i1 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
+                spriteBatch.Draw(Tex_score, new Vector2(561 + 15, 40), new Rectangle(i2 * 16, 0, 16, 24), new Color(255, 255, 255, (int)player.alpha));
 
                 // The second effect layer goes above the status bar. dir picks the column, and
                 // kind picks the row within that column. dir 1 uses the same cell for both kinds.
@@ -1146,75 +1146,75 @@ namespace NinjaVSZombie
                         if (effect2[i1].dir == 1)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(0, 96, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(0, 96, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(0, 96, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(0, 96, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 5)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(32, 32, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(32, 32, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(32, 0, 32, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x, (int)effect2[i1].y), new Rectangle(32, 0, 32, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 10)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(64, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(64, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(64, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(64, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 20)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(128, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(128, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(128, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(128, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 30)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(192, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(192, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(192, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(192, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 40)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(256, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(256, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(256, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(256, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 60)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(320, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(320, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(320, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(320, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 80)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(384, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(384, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(384, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(384, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 50)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 32, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 32, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 0, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 0, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 100)
                         {
                             if (effect2[i1].kind == 1)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 96, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 96, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                             else if (effect2[i1].kind == 2)
-                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 64, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                                spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(448, 64, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                         }
                         else if (effect2[i1].dir == 200)
-                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(0, 64, 64, 32), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_effect, new Vector2((int)effect2[i1].x - 16, (int)effect2[i1].y), new Rectangle(0, 64, 64, 32), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
@@ -1226,92 +1226,92 @@ namespace NinjaVSZombie
                     if (player.lang == 0)
                     {
                         if (player.stage == 1)
-                            spriteBatch.Draw(Tex_message01, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message01, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 2)
-                            spriteBatch.Draw(Tex_message02, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message02, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 3)
-                            spriteBatch.Draw(Tex_message03, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message03, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 4)
-                            spriteBatch.Draw(Tex_message04, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message04, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 5)
-                            spriteBatch.Draw(Tex_message05, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message05, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 6)
-                            spriteBatch.Draw(Tex_message06, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message06, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 7)
-                            spriteBatch.Draw(Tex_message07, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message07, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 8)
-                            spriteBatch.Draw(Tex_message08, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message08, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 10)
-                            spriteBatch.Draw(Tex_message10, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message10, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 12)
-                            spriteBatch.Draw(Tex_message12, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message12, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == Frames)
-                            spriteBatch.Draw(Tex_message13, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message13, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 15)
-                            spriteBatch.Draw(Tex_message15, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message15, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 16)
-                            spriteBatch.Draw(Tex_message16, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message16, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 17)
-                            spriteBatch.Draw(Tex_message17, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message17, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 18)
-                            spriteBatch.Draw(Tex_message18, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message18, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 19)
-                            spriteBatch.Draw(Tex_message19, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message19, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 20)
-                            spriteBatch.Draw(Tex_message20, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message20, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 22)
-                            spriteBatch.Draw(Tex_message22, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message22, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 23)
-                            spriteBatch.Draw(Tex_message23, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message23, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 24)
-                            spriteBatch.Draw(Tex_message24, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message24, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 25)
-                            spriteBatch.Draw(Tex_message25, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_message25, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                     }
                     else
                     {
                         if (player.stage == 1)
-                            spriteBatch.Draw(Tex_messagee01, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee01, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 2)
-                            spriteBatch.Draw(Tex_messagee02, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee02, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 3)
-                            spriteBatch.Draw(Tex_messagee03, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee03, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 4)
-                            spriteBatch.Draw(Tex_messagee04, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee04, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 5)
-                            spriteBatch.Draw(Tex_messagee05, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee05, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 6)
-                            spriteBatch.Draw(Tex_messagee06, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee06, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 7)
-                            spriteBatch.Draw(Tex_messagee07, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee07, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 8)
-                            spriteBatch.Draw(Tex_messagee08, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee08, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 10)
-                            spriteBatch.Draw(Tex_messagee10, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee10, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 12)
-                            spriteBatch.Draw(Tex_messagee12, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee12, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == Frames)
-                            spriteBatch.Draw(Tex_messagee13, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee13, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 15)
-                            spriteBatch.Draw(Tex_messagee15, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee15, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 16)
-                            spriteBatch.Draw(Tex_messagee16, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee16, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 17)
-                            spriteBatch.Draw(Tex_messagee17, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee17, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 18)
-                            spriteBatch.Draw(Tex_messagee18, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee18, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 19)
-                            spriteBatch.Draw(Tex_messagee19, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee19, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 20)
-                            spriteBatch.Draw(Tex_messagee20, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee20, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 22)
-                            spriteBatch.Draw(Tex_messagee22, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee22, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 23)
-                            spriteBatch.Draw(Tex_messagee23, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee23, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 24)
-                            spriteBatch.Draw(Tex_messagee24, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee24, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 25)
-                            spriteBatch.Draw(Tex_messagee25, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                            spriteBatch.Draw(Tex_messagee25, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                     }
                 }
 
@@ -1319,27 +1319,27 @@ namespace NinjaVSZombie
                 // depends only on alpha1, alpha2 and alpha3. The continue prompt, the yes/no
                 // choice and the cursor below all share alpha3, so they appear and fade together
                 // with the game over image.
-                spriteBatch.Draw(Tex_stagestart, new Vector2(170, 150), new Color(255, 255, 255, (byte)player.alpha1));
-                spriteBatch.Draw(Tex_stageclear, new Vector2(170, 150), new Color(255, 255, 255, (byte)player.alpha2));
-                spriteBatch.Draw(Tex_stagegameover, new Vector2(170, 150), new Color(255, 255, 255, (byte)player.alpha3));
-                spriteBatch.Draw(Tex_stagecontinue, new Vector2(170, 230), new Color(255, 255, 255, (byte)player.alpha3));
-                spriteBatch.Draw(Tex_stageyesno, new Vector2(170, 280), new Color(255, 255, 255, (byte)player.alpha3));
+                spriteBatch.Draw(Tex_stagestart, new Vector2(170, 150), new Color(255, 255, 255, (int)player.alpha1));
+                spriteBatch.Draw(Tex_stageclear, new Vector2(170, 150), new Color(255, 255, 255, (int)player.alpha2));
+                spriteBatch.Draw(Tex_stagegameover, new Vector2(170, 150), new Color(255, 255, 255, (int)player.alpha3));
+                spriteBatch.Draw(Tex_stagecontinue, new Vector2(170, 230), new Color(255, 255, 255, (int)player.alpha3));
+                spriteBatch.Draw(Tex_stageyesno, new Vector2(170, 280), new Color(255, 255, 255, (int)player.alpha3));
 
                 // Continue cursor. continuef 0 and 2 mark the left choice, and 1 and 3 mark the
                 // right choice.
                 if (player.continuef == 0 || player.continuef == 2)
-                    spriteBatch.Draw(Tex_stock, new Vector2(192, 287), new Color(255, 255, 255, (byte)player.alpha3));
+                    spriteBatch.Draw(Tex_stock, new Vector2(192, 287), new Color(255, 255, 255, (int)player.alpha3));
                 else if (player.continuef == 1 || player.continuef == 3)
-                    spriteBatch.Draw(Tex_stock, new Vector2(330, 287), new Color(255, 255, 255, (byte)player.alpha3));
+                    spriteBatch.Draw(Tex_stock, new Vector2(330, 287), new Color(255, 255, 255, (int)player.alpha3));
 
                 // The pause panel is drawn last, above everything else in gameplay. Only lang 0
                 // and 1 have an image.
                 if (player.pausef == 1)
                 {
                     if (player.lang == 0)
-                        spriteBatch.Draw(Tex_pause, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_pause, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                     else if (player.lang == 1)
-                        spriteBatch.Draw(Tex_pausee, new Vector2(0, 150), new Color(255, 255, 255, (byte)player.alpha));
+                        spriteBatch.Draw(Tex_pausee, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                 }
             }
 
