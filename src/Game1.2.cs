@@ -1279,10 +1279,13 @@ namespace NinjaVSZombie
                 trap[18].x = 32 * 14;
                 trap[18].ox = 32 * 14;
 
+                // Kind 2, not 1: this row spans the whole field, and as a solid row it kept the
+                // eight zombies above it out of the hero's reach. From a lift's top (row 9) the
+                // hero jumps up through it.
                 for (int i = 0; i < 16; i++)
                 {
                     block[i].state = 1;
-                    block[i].kind = 1;
+                    block[i].kind = 2;
                     block[i].x = 32 * (i + 2);
                     block[i].y = 32 * 6;
                 }
