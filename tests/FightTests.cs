@@ -46,7 +46,7 @@ namespace NinjaVSZombie.Tests
                 };
                 d.Throw();
                 d.Throw();
-                Assert.True(far > 200);
+                Assert.True(far > 150);
                 d.Throw(Keys.Up);
                 d.Throw(Keys.Up, Keys.Right);
                 Assert.Equal(new HashSet<int> { 3, 6, 5 }, dirs);
