@@ -14,6 +14,8 @@ ROOT = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 OUT = os.path.join(ROOT, "Content")
 
 SIZES = {"title": (640, 480), "titlet": (640, 480), "wall1": (640, 480), "trialend": (640, 480),
+         **{"story%s" % n: (640, 480) for n in "1 2 3 4 5 6 7 8 9 1e 2e 3e 4e 5e 6e 7e".split()},
+         **{"message%s%02d" % (e, n): (640, 180) for e in ("", "e") for n in range(1, 26)},
          "trialende": (640, 480), "operation": (640, 480), "operatione": (640, 480),
          "operation2": (640, 480), "pause": (640, 180), "pausee": (640, 180),
          "pressstart": (640, 40), "status": (640, 40), "stock": (16, 16),
