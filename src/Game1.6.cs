@@ -110,14 +110,16 @@ namespace NinjaVSZombie
         /// <summary>
         /// 幅 w の足元 (left から) が from から to までの間で乗れる一番高い上端。なければ -1。
         /// who は 0 主人公、1 敵、2 箱: 箱の上には主人公と箱が乗り、kind 2 の床は主人公が
-        /// 下+ジャンプ (floorf 2) で抜けている間だけ素通りする。
+        /// 下+ジャンプ (floorf 2) で抜けている間だけ素通りする。箱は、足元が食い込んだ箱の上にも乗る
+        /// (下ろした高さより高く積んだ箱の中で止まらないように)。
         /// </summary>
         private float Ground(float left, float w, float from, float to, int who, Character self)
         {
             float top = -1;
             for (int i = 0; i < 100; i++)
             {
-                if (block[i].state == 1 && !Falling(block[i]) && block[i].y >= from && block[i].y <= to && (top < 0 || block[i].y < top) && left < block[i].x + 32 && block[i].x < left + w)
+                // 上りのリフト (dir 1) は、このフレームに上がる前の上端より上にあった足も受け止める
+                if (block[i].state == 1 && !Falling(block[i]) && (block[i].y >= from || block[i].kind == 4 && block[i].dir == 1 && block[i].y + LiftSpeed >= from) && block[i].y <= to && (top < 0 || block[i].y < top) && left < block[i].x + 32 && block[i].x < left + w)
                 {
                     if (!(block[i].kind == 2 && who == 0 && player.floorf == 2 && frame - player.floorframe < 20))
                         top = block[i].y;
@@ -125,7 +127,7 @@ namespace NinjaVSZombie
             }
             for (int i = 0; i < 10; i++)
             {
-                if (who != 1 && obj[i] != self && obj[i].state == 1 && obj[i].kind == 3 && obj[i].itemf <= 1 && obj[i].jumpf == 0 && obj[i].y >= from && obj[i].y <= to && (top < 0 || obj[i].y < top) && left < obj[i].x + 32 && obj[i].x < left + w)
+                if (who != 1 && obj[i] != self && obj[i].state == 1 && obj[i].kind == 3 && obj[i].itemf <= 1 && obj[i].jumpf == 0 && (obj[i].y >= from || who == 2 && obj[i].y + 32 > from) && obj[i].y <= to && (top < 0 || obj[i].y < top) && left < obj[i].x + 32 && obj[i].x < left + w)
                     top = obj[i].y;
             }
             // 床は、そこまで来たもの (下にはみ出したものも) を受け止める

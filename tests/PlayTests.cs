@@ -147,6 +147,25 @@ namespace NinjaVSZombie.Tests
         }
 
         [Fact]
+        public void WhatFallsOntoARisingLiftLandsOnIt()
+        {
+            using (var d = new Driver())
+            {
+                d.StartStage(8);
+                foreach (var t in d.Trap) t.state = 0;
+                var p = d.Player;
+                var lift = System.Array.Find(d.Block, b => b.state == 1 && b.kind == 4);
+                for (int h = 30; h <= 70; h += 2)
+                {
+                    d.Wait(() => lift.dir == 1 && lift.y == lift.oy - 1, 400);
+                    p.x = lift.x - 16; p.y = lift.y - 64 - h; p.jumpf = 1; p.g = 0;
+                    d.RunUntil(() => p.jumpf == 0, 100);
+                    Assert.Equal(lift.y, p.y + 64);
+                }
+            }
+        }
+
+        [Fact]
         public void TheDoorStaysShutWhileZombiesRemain()
         {
             using (var d = new Driver())

@@ -85,6 +85,25 @@ namespace NinjaVSZombie.Tests
         }
 
         [Fact]
+        public void ACrateSetDownOverATwoCrateStackRestsOnTopOfIt()
+        {
+            using (var d = new Driver())
+            {
+                d.StartStage(18);
+                foreach (var t in d.Trap) t.state = 0;
+                var p = d.Player;
+                // Column 5's crate onto column 2's, then column 7's over the two.
+                foreach (var crate in new[] { d.Obj[3], d.Obj[4] })
+                {
+                    d.WalkTo(crate.x - 24); d.PickUp();
+                    d.WalkTo(80); d.SetDown();
+                }
+                Assert.Equal(352, d.Obj[3].y);
+                Assert.Equal(320, d.Obj[4].y);
+            }
+        }
+
+        [Fact]
         public void AZombieLiftsACrateItWalksIntoAndDropsItWhereItDies()
         {
             using (var d = new Driver(trial: false))
