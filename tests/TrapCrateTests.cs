@@ -91,7 +91,6 @@ namespace NinjaVSZombie.Tests
             {
                 d.StartStage(18);
                 foreach (var t in d.Trap) t.state = 0;
-                var p = d.Player;
                 // Column 5's crate onto column 2's, then column 7's over the two.
                 foreach (var crate in new[] { d.Obj[3], d.Obj[4] })
                 {
