@@ -27,7 +27,8 @@ namespace NinjaVSZombie
             // before the container is released.
             StorageContainer container = device.OpenContainer("NinjavsZombieSaveData");
             string filePath = Path.Combine(container.Path, "NinjavsZombieSaveData.xml");
-            FileStream stream = File.Open(filePath, FileMode.OpenOrCreate);
+            // Create empties an existing file, so no bytes of a longer earlier save stay behind.
+            FileStream stream = File.Open(filePath, FileMode.Create);
             XmlSerializer serializer = new XmlSerializer(typeof(GameData));
             serializer.Serialize(stream, gameData);
             stream.Close();
@@ -73,13 +74,20 @@ namespace NinjaVSZombie
 
             // The file is opened for reading only.
             FileStream stream = File.Open(filePath, FileMode.OpenOrCreate, FileAccess.Read);
-            XmlSerializer serializer = new XmlSerializer(typeof(GameData));
-            // This replaces the whole gameData object with the deserialized one. On this path, the
-            // player fields are not touched.
-            gameData = (GameData)serializer.Deserialize(stream);
-            stream.Close();
+            // The stream and container are released even when the file cannot be read.
+            try
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(GameData));
+                // This replaces the whole gameData object with the deserialized one. On this path, the
+                // player fields are not touched.
+                gameData = (GameData)serializer.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
 
-            container.Dispose();
+                container.Dispose();
+            }
         }
 
 

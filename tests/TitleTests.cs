@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml.Serialization;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -126,10 +127,14 @@ namespace NinjaVSZombie.Tests
         [Fact]
         public void SavedProgressComesBackOnTheNextStart()
         {
-            string folder;
-            using (var d = new Driver())
+            string folder = Directory.CreateTempSubdirectory("ninja").FullName;
+            // An earlier save, longer than the new one: written with Windows line ends.
+            var text = new MemoryStream();
+            new XmlSerializer(typeof(GameData)).Serialize(text, new GameData { stagemax = 2, level1max = 1, level2max = 1 });
+            Directory.CreateDirectory(Path.Combine(folder, "NinjavsZombieSaveData"));
+            File.WriteAllText(Path.Combine(folder, "NinjavsZombieSaveData", "NinjavsZombieSaveData.xml"), System.Text.Encoding.UTF8.GetString(text.ToArray()).Replace("\n", "\r\n"));
+            using (var d = new Driver(folder))
             {
-                folder = d.DataFolder;
                 d.StartStage(4);
                 d.Player.highscore = 120;
                 d.Player.lang = 1;
