@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Writes the blank placeholder content into Content/: one .xnb texture for every name that
-LoadContent (src/Game1.3.cs) loads, and the three XACT files that Initialize opens, with one
-silent cue for every name the code plays. The real art and sound are missing.
+LoadContent (src/Game1.SaveLoadUpdate.cs) loads, and the three XACT files that Initialize opens,
+with one silent cue for every name the code plays. The real art and sound are missing.
 
 A texture is one flat colour, a different one per sheet. Sheets drawn through source rectangles
 are 1x1 (the cell stretches it); pictures drawn whole get their screen size. The hero and the
@@ -79,7 +79,7 @@ def texture(name, width, height, bands):
 
 
 def textures():
-    with open(os.path.join(ROOT, "src", "Game1.3.cs"), encoding="utf-8") as f:
+    with open(os.path.join(ROOT, "src", "Game1.SaveLoadUpdate.cs"), encoding="utf-8") as f:
         names = re.findall(r'Content\.Load<Texture2D>\("([^"]+)"\)', f.read())
     for name in names:
         if name in BANDS:
