@@ -1245,7 +1245,7 @@ namespace NinjaVSZombie
                             spriteBatch.Draw(Tex_message10, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 12)
                             spriteBatch.Draw(Tex_message12, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
-                        else if (player.stage == Frames)
+                        else if (player.stage == 13)
                             spriteBatch.Draw(Tex_message13, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 15)
                             spriteBatch.Draw(Tex_message15, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
@@ -1290,7 +1290,7 @@ namespace NinjaVSZombie
                             spriteBatch.Draw(Tex_messagee10, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 12)
                             spriteBatch.Draw(Tex_messagee12, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
-                        else if (player.stage == Frames)
+                        else if (player.stage == 13)
                             spriteBatch.Draw(Tex_messagee13, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));
                         else if (player.stage == 15)
                             spriteBatch.Draw(Tex_messagee15, new Vector2(0, 150), new Color(255, 255, 255, (int)player.alpha));

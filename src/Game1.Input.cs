@@ -633,16 +633,16 @@ namespace NinjaVSZombie
                                 if (player.alpha2 <= 0)
                                 {
                                     player.alpha2 = 0;
-                                    // FramesPerSec doubles as the stage count here. Reaching it
-                                    // exactly goes to the final stage with the storyf 2 ending.
-                                    // Going past it goes to the storyf 8 ending.
+                                    // Stage 26 follows the last stage, 25: reaching it exactly
+                                    // goes to the final stage with the storyf 2 ending. Going
+                                    // past it goes to the storyf 8 ending.
                                     player.stage++;
-                                    if (player.stage == FramesPerSec)
+                                    if (player.stage == 26)
                                     {
                                         player.stage = 25;
                                         player.storyf = 2;
                                     }
-                                    else if (player.stage >= FramesPerSec)
+                                    else if (player.stage >= 26)
                                     {
                                         player.stage = 25;
                                         player.storyf = 8;
