@@ -27,7 +27,7 @@ namespace NinjaVSZombie
 
             // These are scratch counters and digit holders, reused by several sections below. Each
             // section resets the ones it reads before using them.
-            int i1 = 0, i2 = 0, i3 = 0, i4 = 0, i5 = 0, i6 = 0, i7 = 0;
+            int i1 = 0, i2 = 0, i3 = 0, i4 = 0;
             // Title screen. Every element takes its alpha from player.alpha, so the whole menu
             // fades as one.
             if (player.mode == 0)
@@ -903,7 +903,7 @@ namespace NinjaVSZombie
                     // While transf is 1, a fixed alpha of 100 replaces player.alpha, so the hero
                     // shows partly see-through whatever the screen fade is.
                     if (player.transf == 1)
-                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, (int)100));
+                        spriteBatch.Draw(Tex_chara, new Vector2((int)player.x, (int)player.y), new Rectangle(0, 0, 64, 64), new Color(255, 255, 255, 100));
                     else
                     {
                         // Damage overrides every other pose. dir 1 reads Tex_chara and every other

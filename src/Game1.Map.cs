@@ -2401,9 +2401,8 @@ namespace NinjaVSZombie
                 trap[0].x = 32 * 3;
                 trap[0].y = 32 * 9;
                 trap[0].ox = 32 * 3;
-                // 32 * 2.3125 = 74, the same upper bound as 32 * 2 + 10 used for dir-3 traps in
-                // stage 10. oy is a float expression here.
-                trap[0].oy = 32 * 2.3125f;
+                // 32 * 2 + 10 = 74, the same upper bound as used for dir-3 traps in stage 10.
+                trap[0].oy = 32 * 2 + 10;
 
                 trap[1].dir = 4;
                 trap[1].x = 32 * 2;
@@ -2437,7 +2436,7 @@ namespace NinjaVSZombie
                 trap[5].x = 32 * 8;
                 trap[5].y = 32 * 9;
                 trap[5].ox = 32 * 8;
-                trap[5].oy = 32 * 2.3125f;
+                trap[5].oy = 32 * 2 + 10;
 
                 trap[6].state = 1;
                 trap[6].kind = 2;
@@ -2445,7 +2444,7 @@ namespace NinjaVSZombie
                 trap[6].x = 32 * 9;
                 trap[6].y = 32 * 6;
                 trap[6].ox = 32 * 9;
-                trap[6].oy = 32 * 2.3125f;
+                trap[6].oy = 32 * 2 + 10;
 
                 // A column of left-facing kind-1 traps at column 13, rows 5 to 8. Slot 10 is then
                 // moved and turned downward.
@@ -2623,9 +2622,9 @@ namespace NinjaVSZombie
                 block[45].kind = 3;
                 block[45].x = 32 * 15;
                 block[45].ox = 32 * 15;
-                // 32 * 9.4375 = 302. This block sets ox and oy equal to its x and y.
-                block[45].y = 32 * 9.4375f;
-                block[45].oy = 32 * 9.4375f;
+                // This block sets ox and oy equal to its x and y.
+                block[45].y = 32 * 9 + 14;
+                block[45].oy = 32 * 9 + 14;
 
                 for (int i = 0; i < 7; i++)
                 {

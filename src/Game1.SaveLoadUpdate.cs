@@ -64,7 +64,7 @@ namespace NinjaVSZombie
                 player.exp2            = 0;
                 // Set only on this path, so nosavef = 1 means no save file was found on the
                 // device.
-                player. nosavef = 1;
+                player.nosavef = 1;
 
                 // The container is disposed before the early return, just as it is at the end of
                 // the normal path.
@@ -251,8 +251,6 @@ namespace NinjaVSZombie
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         protected override void Update(GameTime gameTime)
         {
-            float timeDelta = (float)gameTime.ElapsedGameTime.TotalSeconds;
-
             // Pads are stored at indexes 1 to 4, so the PlayerIndex number matches the array slot
             // and slot 0 is not filled here. The array needs at least five elements.
             gamePadStates[1] = GamePad.GetState(PlayerIndex.One);
